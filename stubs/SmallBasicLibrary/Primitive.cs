@@ -13,9 +13,9 @@ namespace Microsoft.SmallBasic.Library
       this.text = text;
     }
 
-    internal bool IsNumber => double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out _);
+    internal bool IsNumber(out double number) => double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
 
-    internal double Number => double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out double number) ? number : 0;
+    internal double Number => IsNumber(out double number) ? number : 0;
 
     public override string ToString() => text ?? "";
 
@@ -28,7 +28,7 @@ namespace Microsoft.SmallBasic.Library
 
     public static implicit operator bool(Primitive value) => value.ToString() == "True";
 
-    public static Primitive operator +(Primitive a, Primitive b) => a.IsNumber && b.IsNumber ? a.Number + b.Number : (Primitive)(a.ToString() + b.ToString());
+    public static Primitive operator +(Primitive a, Primitive b) => a.IsNumber(out double x) && b.IsNumber(out double y) ? x + y : (Primitive)(a.ToString() + b.ToString());
 
     public static Primitive operator -(Primitive a, Primitive b) => a.Number - b.Number;
 
@@ -36,7 +36,7 @@ namespace Microsoft.SmallBasic.Library
 
     public static Primitive operator /(Primitive a, Primitive b) => a.Number / b.Number;
 
-    public static Primitive operator ==(Primitive a, Primitive b) => (a.IsNumber && b.IsNumber ? a.Number == b.Number : a.ToString() == b.ToString()) ? "True" : "False";
+    public static Primitive operator ==(Primitive a, Primitive b) => (a.IsNumber(out double x) && b.IsNumber(out double y) ? x == y : a.ToString() == b.ToString()) ? "True" : "False";
 
     public static Primitive operator !=(Primitive a, Primitive b) => !(a == b) ? "True" : "False";
   }

@@ -25,9 +25,9 @@ public class SmallBasicProgramTests
   private static void Type(params string[] fields)
   {
     Array.ForEach(Boxes, box => box.Text = "");
-    foreach (string field in fields)
+    foreach (int index in fields.Select(field => Array.IndexOf(Fields, field)))
     {
-      Boxes[Array.IndexOf(Fields, field)].Text = Agreed[Array.IndexOf(Fields, field)];
+      Boxes[index].Text = Agreed[index];
     }
   }
 
