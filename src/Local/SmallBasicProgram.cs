@@ -1,4 +1,5 @@
 using Microsoft.SmallBasic.Library;
+using Microsoft.SmallBasic.Library.Internal;
 
   internal  sealed class  _SmallBasicProgram
   {
@@ -44,10 +45,10 @@ using Microsoft.SmallBasic.Library;
     
     internal static void  _Main()
     {
-      Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.BeginProgram();
+      SmallBasicApplication.BeginProgram();
       initializeprogram();
-      Microsoft.SmallBasic.Library.TextWindow.PauseIfVisible();
-      Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.EndProgram();
+      TextWindow.PauseIfVisible();
+      SmallBasicApplication.EndProgram();
       return;
     }
     
@@ -80,7 +81,7 @@ using Microsoft.SmallBasic.Library;
       btnreset = Controls.AddButton("RESET", 80, 240);
       GraphicsWindow.BrushColor = "Green";
       btncalculate = Controls.AddButton("CALCULATE", 190, 240);
-      Controls.ButtonClicked += new Microsoft.SmallBasic.Library.SmallBasicCallback(buttoneventhandler);
+      Controls.ButtonClicked += buttoneventhandler;
     }
     
     internal static void  buttoneventhandler()
