@@ -49,7 +49,6 @@ using Microsoft.SmallBasic.Library.Internal;
       initializeprogram();
       TextWindow.PauseIfVisible();
       SmallBasicApplication.EndProgram();
-      return;
     }
     
     internal static void  initializeprogram()
