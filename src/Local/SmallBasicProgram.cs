@@ -85,19 +85,19 @@ using Microsoft.SmallBasic.Library.Internal;
     
     internal static void  buttoneventhandler()
     {
-      if ((Controls.LastClickedButton == btncalculate))
+      if (Controls.LastClickedButton == btncalculate)
       {
         calculate();
       }
       else
       {
-        if ((Controls.LastClickedButton == btnreset))
+        if (Controls.LastClickedButton == btnreset)
         {
           formreset();
         }
         else
         {
-          if ((Controls.LastClickedButton == btnhelp))
+          if (Controls.LastClickedButton == btnhelp)
           {
             GraphicsWindow.ShowMessage("Enter any 2 values (except Markup and Margin together) and click CALCULATE to see all other values.", "Price Calc Help");
           }
@@ -117,69 +117,69 @@ using Microsoft.SmallBasic.Library.Internal;
     internal static void  calculate()
     {
       getcalctype();
-      if ((intvaluecount != 2))
+      if (intvaluecount != 2)
       {
         GraphicsWindow.ShowMessage("There must be exactly 2 values entered to complete calculation", "Entry Error");
         formreset();
       }
       else
       {
-        if ((strcalctype == "PriceMargin"))
+        if (strcalctype == "PriceMargin")
         {
           calcpricemargin();
         }
         else
         {
-          if ((strcalctype == "PriceProfit"))
+          if (strcalctype == "PriceProfit")
           {
             calcpriceprofit();
           }
           else
           {
-            if ((strcalctype == "PriceMarkup"))
+            if (strcalctype == "PriceMarkup")
             {
               calcpricemarkup();
             }
             else
             {
-              if ((strcalctype == "PriceCost"))
+              if (strcalctype == "PriceCost")
               {
                 calcpricecost();
               }
               else
               {
-                if ((strcalctype == "MarginProfit"))
+                if (strcalctype == "MarginProfit")
                 {
                   calcmarginprofit();
                 }
                 else
                 {
-                  if ((strcalctype == "MarginMarkup"))
+                  if (strcalctype == "MarginMarkup")
                   {
                     GraphicsWindow.ShowMessage("Margin and Markup alone cannot be used for calculation, Enter one OR the other and any other single value for a valid calculation.", "Entry Error");
                     formreset();
                   }
                   else
                   {
-                    if ((strcalctype == "MarginCost"))
+                    if (strcalctype == "MarginCost")
                     {
                       calcmargincost();
                     }
                     else
                     {
-                      if ((strcalctype == "ProfitMarkup"))
+                      if (strcalctype == "ProfitMarkup")
                       {
                         calcprofitmarkup();
                       }
                       else
                       {
-                        if ((strcalctype == "ProfitCost"))
+                        if (strcalctype == "ProfitCost")
                         {
                           calcprofitcost();
                         }
                         else
                         {
-                          if ((strcalctype == "MarkupCost"))
+                          if (strcalctype == "MarkupCost")
                           {
                             calcmarkupcost();
                           }
@@ -204,27 +204,27 @@ using Microsoft.SmallBasic.Library.Internal;
       strprofit = Controls.GetTextBoxText(txtprofit);
       strmarkup = Controls.GetTextBoxText(txtmarkup);
       strcost = Controls.GetTextBoxText(txtcost);
-      if ((strprice != ""))
+      if (strprice != "")
       {
         strcalctype = "Price";
         intvaluecount = intvaluecount + 1;
       }
-      if ((strmargin != ""))
+      if (strmargin != "")
       {
         strcalctype = strcalctype + "Margin";
         intvaluecount = intvaluecount + 1;
       }
-      if ((strprofit != ""))
+      if (strprofit != "")
       {
         strcalctype = strcalctype + "Profit";
         intvaluecount = intvaluecount + 1;
       }
-      if ((strmarkup != ""))
+      if (strmarkup != "")
       {
         strcalctype = strcalctype + "Markup";
         intvaluecount = intvaluecount + 1;
       }
-      if ((strcost != ""))
+      if (strcost != "")
       {
         strcalctype = strcalctype + "Cost";
         intvaluecount = intvaluecount + 1;
@@ -304,7 +304,7 @@ using Microsoft.SmallBasic.Library.Internal;
       price = 0;
       profit = 0;
       markup = 0;
-      profit = (strcost * ((((strmargin / 100)) / (1 - (strmargin / 100)))));
+      profit = (strcost * ((strmargin / 100) / (1 - (strmargin / 100))));
       price = (strcost + profit);
       markup = ((profit / strcost) * 100);
       Controls.SetTextBoxText(txtprice, price);
